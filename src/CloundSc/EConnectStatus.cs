@@ -1,0 +1,9 @@
+namespace CloundSc
+{
+    public enum EConnectStatus:int
+    {
+        Opened = 0,
+        Closed,
+    }
+   
+}

@@ -2,7 +2,6 @@ namespace CyroVik.ServiceReference1 {
     using System;
     
     
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.ServiceModel.ServiceContractAttribute(ConfigurationName="ServiceReference1.DTUManager", CallbackContract=typeof(CyroVik.ServiceReference1.DTUManagerCallback), SessionMode=System.ServiceModel.SessionMode.Required)]
     public interface DTUManager {

@@ -74,6 +74,7 @@ using System.Management;
              }
              catch
              {
+                 proxy.ChannelFactory.Abort();
                  return null;
              }
          }
@@ -90,6 +91,10 @@ using System.Management;
              }
              catch
              {
+                 if (_proxy != null)
+                 {
+                     _proxy.Abort();
+                 }
              }
          }
 

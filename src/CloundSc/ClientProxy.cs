@@ -5,9 +5,9 @@ using System.Security.Cryptography;
 using CyroVik.ServiceReference1;
 using System.Management;
 
-  namespace CloundSc
+namespace CloundSc
 {
-     public                    class ClientProxy
+     public class ClientProxy
      {
          private class User
          {
@@ -24,10 +24,10 @@ using System.Management;
 
          public event EventHandler<SystemRawDataReceivedEventArgs> RawDataReceived;
 
-         private string                                            _mac;
-         private RawDataProvider                                  _rawDataProvider;
-         private DTUManagerClient                        _proxy;
-          private User _user;
+         private string _mac;
+         private RawDataProvider _rawDataProvider;
+         private DTUManagerClient _proxy;
+         private User _user;
 
          private CyroVik.ServiceReference1.DTUManagerClient _Proxy
          {
@@ -46,7 +46,7 @@ using System.Management;
 
          public ClientProxy()
          {
-             _rawDataProvider  = _createServerCallback();
+             _rawDataProvider = _createServerCallback();
              _mac = _getMacAddr_Local() + "00";
          }
 
@@ -98,7 +98,7 @@ using System.Management;
              }
          }
 
-         public int Authenticate(string userName, string password )
+         public int Authenticate(string userName, string password)
          {
              var proxy = _Proxy;
 
@@ -121,7 +121,7 @@ using System.Management;
 
              try
              {
-                 if(proxy !=null)
+                 if (proxy != null)
                  {
                      return proxy.SetDTUTransparentAndTransmission(imei);
                  }

@@ -29,7 +29,7 @@ namespace CloundSc
          private DTUManagerClient _proxy;
          private User _user;
 
-         private CyroVik.ServiceReference1.DTUManagerClient _Proxy
+         private DTUManagerClient _Proxy
          {
              get
              {
@@ -106,8 +106,7 @@ namespace CloundSc
              {
                  if (proxy != null)
                  {
-                    int nResult = proxy.DTUManagerLogin(userName, _stringToMD5Hash(password), _mac);
-                     return nResult;
+                     return proxy.DTUManagerLogin(userName, _stringToMD5Hash(password), _mac);
                  }
              }
              catch { }
@@ -179,10 +178,8 @@ namespace CloundSc
              string tempMac = null;
              try
              {
-                 ManagementClass mc;
-                 mc = new ManagementClass("Win32_NetworkAdapterConfiguration");
-                 ManagementObjectCollection moc2 = mc.GetInstances();
-                 foreach (ManagementObject mo in moc2)
+                 ManagementClass mc = new ManagementClass("Win32_NetworkAdapterConfiguration");
+                 foreach (ManagementObject mo in mc.GetInstances())
                  {
                      if (Convert.ToBoolean(mo["IPEnabled"]))
                      {

@@ -31,15 +31,6 @@ namespace CloundSc
 
         public void DTUDataToClient(string mac, byte[] data)
         {
-            {
-                StringBuilder sBuilder = new StringBuilder();
-
-                for (int i = 0; i < data.Length; i++)
-                {
-                    sBuilder.AppendFormat("{0:x2}", data[i]);
-
-                }
-            }
             _rawDataReceivedAction(mac, data);
            
         }
